@@ -58,7 +58,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 5: wildcards over the paths from the root's name; null or empty finds all.
+        ///     Job 5: wildcards over the paths from the root's name; null or empty finds all; later values are found too.
         /// </summary>
         [Fact]
         public void Search_MatchesWildcardsFromRootName()
@@ -71,6 +71,13 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
             Assert.Empty(root.GetValues(@"Motor\*"));
             Assert.Equal(3, root.GetValues(null).Count);
             Assert.Equal(3, root.GetNode("Gear").GetValues(string.Empty).Count);
+
+            var brake = NodeTests.CreateRoot("Brake");
+            brake.AddValue("Pressure", 2.0, "bar");
+            root.Add(brake);
+            Assert.Equal(new[] {@"Gear\Ratio", @"Brake\Pressure"}, Paths(root.GetValues(@"Drive\*a*\*")));
+            root.AddValue(@"Gear\Torque", 12.0, "Nm");
+            Assert.Equal(new[] {@"Gear\Ratio", @"Gear\Torque", @"Brake\Pressure"}, Paths(root.GetValues(@"Drive\*a*\*")));
         }
 
         /// <summary>

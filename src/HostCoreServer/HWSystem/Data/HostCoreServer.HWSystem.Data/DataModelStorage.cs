@@ -27,6 +27,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
       {
         nodes.Add(node.ConsistentNode, node);
       }
+      initialized = false;
     }
 
     /// <summary>
@@ -39,6 +40,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
       {
         values.Add(value.ConsistentValue, value);
       }
+      initialized = false;
     }
 
     /// <summary>

@@ -98,6 +98,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
       if (dataNode != null)
       {
         this.node.Add(dataNode.ConsistentNode);
+        storage.Add(storage.GetNode(dataNode.ConsistentNode));
       }
     }
 
