@@ -8,7 +8,7 @@ using Xunit;
 namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
 {
     /// <summary>
-    ///     Notifying receivers and running validators through the EventBroker (jobs 8 and 9).
+    ///     Notifying receivers and running validators through the EventBroker.
     /// </summary>
     public class EventBrokerTests
     {
@@ -34,7 +34,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 8: a receiver is told once per set with the changed value, until it is unregistered.
+        ///     A receiver is told once per set with the changed value, until it is unregistered.
         /// </summary>
         [Fact]
         public void Notify_TellsReceiverOncePerSetUntilUnregistered()
@@ -85,7 +85,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 9: a refused set puts the old value back, tells nobody and leaves the submitted error as the
+        ///     A refused set puts the old value back, tells nobody and leaves the submitted error as the
         ///     check's message; the next good set is told once; an unregistered validator no longer runs.
         /// </summary>
         [Fact]

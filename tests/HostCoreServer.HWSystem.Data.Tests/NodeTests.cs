@@ -9,7 +9,7 @@ using Xunit;
 namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
 {
     /// <summary>
-    ///     Creating, building and looking up nodes and values (jobs 1 to 3).
+    ///     Creating, building and looking up nodes and values.
     /// </summary>
     public class NodeTests
     {
@@ -24,7 +24,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 1: the creator gives a named root node and wraps an existing consistent tree.
+        ///     The creator gives a named root node and wraps an existing consistent tree.
         /// </summary>
         [Fact]
         public void Create_GivesNamedRootAndWrapsConsistentTree()
@@ -44,7 +44,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 2: nodes on paths, the four AddValue forms, version nodes, and adding values and nodes.
+        ///     Nodes on paths, the four AddValue forms, version nodes, and adding values and nodes.
         /// </summary>
         [Fact]
         public void Build_AddsNodesValuesAndVersionNodes()
@@ -83,7 +83,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 3: nodes and values found by path, with their properties.
+        ///     Nodes and values found by path, with their properties.
         /// </summary>
         [Fact]
         public void LookUp_FindsNodesAndValuesByPath()

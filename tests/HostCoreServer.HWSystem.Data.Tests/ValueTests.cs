@@ -6,7 +6,7 @@ using Xunit;
 namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
 {
     /// <summary>
-    ///     Updating, searching, cloning and iterating values (jobs 4 to 7).
+    ///     Updating, searching, cloning and iterating values.
     /// </summary>
     public class ValueTests
     {
@@ -22,7 +22,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 4: the four AddOrUpdateValue forms change an existing value; SetValue changes it too.
+        ///     The four AddOrUpdateValue forms change an existing value; SetValue changes it too.
         /// </summary>
         [Fact]
         public void Update_ChangesExistingValues()
@@ -58,7 +58,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 5: wildcards over the paths from the root's name; null or empty finds all; later values are found too.
+        ///     Wildcards over the paths from the root's name; null or empty finds all; later values are found too.
         /// </summary>
         [Fact]
         public void Search_MatchesWildcardsFromRootName()
@@ -81,7 +81,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 6: the clone holds the same values with their properties and is independent of the original.
+        ///     The clone holds the same values with their properties and is independent of the original.
         /// </summary>
         [Fact]
         public void Clone_CopiesTreeIndependently()
@@ -109,7 +109,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage.Tests
         }
 
         /// <summary>
-        ///     Job 7: every value under a consistent node, at any depth.
+        ///     Every value under a consistent node, at any depth.
         /// </summary>
         [Fact]
         public void Iterate_GivesValuesAtAnyDepth()
