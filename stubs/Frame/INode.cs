@@ -112,6 +112,6 @@ namespace torneTec.HostCoreServer.HWSystem.Frame
         /// <summary>
         ///     Gets the value at the path, if there is one.
         /// </summary>
-        bool TryGetValue(string path, out IValue node);
+        bool TryGetValue(string path, out IValue value);
     }
 }

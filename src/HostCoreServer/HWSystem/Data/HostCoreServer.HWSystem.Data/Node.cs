@@ -340,10 +340,10 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
       return true;
     }
 
-    public bool TryGetValue(string path, out IValue node)
+    public bool TryGetValue(string path, out IValue value)
     {
-      node = GetInternalValue(path);
-      if (node == null)
+      value = GetInternalValue(path);
+      if (value == null)
         return false;
 
       return true;
