@@ -16,19 +16,18 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
     {
       foreach (IConsistentElement element in original)
       {
-        if (element is IConsistentValue)
+        if (element is IConsistentValue value)
         {
-          yield return element as IConsistentValue;
+          yield return value;
         }
-        else if ((element as IConsistentNode) != null)
+        else if (element is IConsistentNode node)
         {
-          foreach (IConsistentValue consistentChildValue in CopyDataModelValues(element as IConsistentNode))
+          foreach (IConsistentValue consistentChildValue in CopyDataModelValues(node))
           {
             yield return consistentChildValue;
           }
         }
       }
-      yield break;
     }
   }
 }
