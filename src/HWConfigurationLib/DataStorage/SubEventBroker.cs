@@ -41,11 +41,10 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
                     if (pendingValues.Contains(sender))
                     {
                         pendingValues.Remove(sender);
-                        var value = (sender as IWorkingElement).ConsistentElement;
-                        var v = GetValue(value);
-                        if (!(v is null))
+                        var value = GetValue((sender as IWorkingElement).ConsistentElement);
+                        if (!(value is null))
                         {
-                            finishedValues.Add(v);
+                            finishedValues.Add(value);
 
                             if (pendingValues.Count == 0)
                             {
@@ -85,8 +84,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
                         return;
                     }
 
-                    var iv = GetValue(ce);
-                    parent.FireModifiedEvent(hwObject, new[] {iv});
+                    parent.FireModifiedEvent(hwObject, new[] {GetValue(ce)});
                     break;
             }
         }

@@ -33,7 +33,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
       List<ValidationResult> results = RunChecks();
       if (HasErrors(results))
       {
-        base.LastCheckMessage = GetErrorMessage(results);
+        LastCheckMessage = GetErrorMessage(results);
       }
 
       return Convert(HasErrors(results));

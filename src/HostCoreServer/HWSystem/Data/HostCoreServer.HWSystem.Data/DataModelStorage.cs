@@ -107,8 +107,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
     {
       nodePaths = new Dictionary<string, IConsistentNode>();
       valuePaths = new Dictionary<string, IConsistentValue>();
-      string name = root.Name;
-      this.InitSubElements(root, name);
+      InitSubElements(root, root.Name);
       initialized = true;
     }
 
@@ -119,8 +118,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
         IConsistentNode consistentNode = item as IConsistentNode;
         if (consistentNode != null)
         {
-          string str = string.Join("\\", path, consistentNode.Name);
-          this.InitSubElements(consistentNode, str);
+          InitSubElements(consistentNode, string.Join("\\", path, consistentNode.Name));
         }
         else
         {

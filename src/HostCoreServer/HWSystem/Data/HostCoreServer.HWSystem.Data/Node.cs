@@ -51,8 +51,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
           IConsistentNode cNode = element as IConsistentNode;
           if (cNode != null)
           {
-            INode n = storage.GetNode(cNode);
-            result.Add(n);
+            result.Add(storage.GetNode(cNode));
           }
         }
         return result.AsReadOnly();
@@ -74,8 +73,7 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
 
           if (cValue != null)
           {
-            IValue v = storage.GetValue(cValue);
-            result.Add(v);
+            result.Add(storage.GetValue(cValue));
           }
         }
         return result.AsReadOnly();
