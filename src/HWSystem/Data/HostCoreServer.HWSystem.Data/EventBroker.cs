@@ -153,9 +153,9 @@ namespace torneTec.HostCoreServer.HWSystem.DataStorage
       if (receiver == null)
         return;
 
-      events.RemoveAll(delegate(ConstraintElement pair)
+      events.RemoveAll(delegate(ConstraintElement element)
                          {
-                           return pair.Receiver == receiver;
+                           return element.Receiver == receiver;
                          });
     }
 
